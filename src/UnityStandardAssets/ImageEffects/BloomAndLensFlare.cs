@@ -1,0 +1,34 @@
+namespace UnityStandardAssets.ImageEffects
+{
+    /// <summary>
+    /// Explicit values keep serialized bloom settings stable if members are reordered.
+    /// </summary>
+    public enum HDRBloomMode
+    {
+        Auto = 0,
+        On = 1,
+        Off = 2,
+    }
+
+    public enum BloomScreenBlendMode
+    {
+        Screen = 0,
+        Add = 1,
+    }
+
+    /// <summary>
+    /// Combined selects both the ghosting and anamorphic styles.
+    /// </summary>
+    public enum LensflareStyle34
+    {
+        Ghosting = 0,
+        Anamorphic = 1,
+        Combined = 2,
+    }
+
+    public enum TweakMode34
+    {
+        Basic = 0,
+        Complex = 1,
+    }
+}
