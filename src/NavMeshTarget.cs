@@ -156,6 +156,7 @@ public class NavMeshTarget : MonoBehaviour
 			playerFound = false;
 			agent.stoppingDistance = 0;
 			agent.SetDestination(GetComponent<hoMove>().path2.transform.position);
+			agent.Resume();
 			if(!GetComponent<Animation>().IsPlaying("Walk_Rifle"))
 			{
 				GetComponent<Animation>().Play("Walk_Rifle");

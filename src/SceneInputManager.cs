@@ -151,6 +151,7 @@ public class SceneInputManager : MonoBehaviour
 	public void Restart()
 	{
 		this.GetComponent<AudioSource>().Play();
+		Time.timeScale = 1f;
 		Constants.LoadGameLevel(Constants.currentLevel);
 		// Clears the end flags so the reloaded level does not end on its first frame.
 		Constants.levelCompleted = false;
