@@ -157,9 +157,8 @@ public static class Game
 		{
 			if(!thing.activeInHierarchy || !(thing.GetComponent<Collider>() || thing.GetComponent<Camera>() || thing.GetComponent<rotateVehicleTire>() || thing.name.EndsWith("(Clone)")))
 				continue;
-			Vector3 facing = thing.transform.TransformDirection(Vector3.forward);
-			string seen = string.Format(CultureInfo.InvariantCulture, "{0} at {1} facing {2:F0}, up {3:F0}", thing.name, thing.transform.position,
-				MathF.Atan2(facing.x, facing.z) * 180 / MathF.PI, MathF.Asin(Math.Clamp(facing.y, -1, 1)) * 180 / MathF.PI);
+			(float yaw, float pitch) = Facing(thing.transform);
+			string seen = string.Format(CultureInfo.InvariantCulture, "{0} at {1} facing {2:F0}, up {3:F0}", thing.name, thing.transform.position, yaw, pitch);
 			if(thing.GetComponent<Animation>()?.playing != null)
 				seen += ", " + thing.GetComponent<Animation>().playing;
 			if(thing.GetComponent<NPCDamage>())
@@ -168,6 +167,15 @@ public static class Game
 				seen += ", hit points " + thing.GetComponent<FPSPlayer>().hitPoints;
 			Console.WriteLine(seen);
 		}
+	}
+
+	/// <summary>
+	/// Degrees to the right of ahead and above level.
+	/// </summary>
+	public static (float yaw, float pitch) Facing(Transform thing)
+	{
+		Vector3 forward = thing.TransformDirection(Vector3.forward);
+		return (MathF.Atan2(forward.x, forward.z) * 180 / MathF.PI, MathF.Asin(Math.Clamp(forward.y, -1, 1)) * 180 / MathF.PI);
 	}
 
 	/// <summary>

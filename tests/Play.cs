@@ -63,13 +63,5 @@ public abstract class Play
 	protected static Vector3 At(string name) { return Find(name).transform.position; }
 	protected static float Health { get { return Find("Health").GetComponent<Slider>().value; } }
 	protected static string Timer { get { return Find("Timer").GetComponent<Text>().text; } }
-
-	/// <summary>
-	/// Degrees to the right of ahead and above level.
-	/// </summary>
-	protected static (float yaw, float pitch) Facing(string name)
-	{
-		Vector3 forward = Find(name).transform.TransformDirection(Vector3.forward);
-		return (MathF.Atan2(forward.x, forward.z) * 180 / MathF.PI, MathF.Asin(forward.y) * 180 / MathF.PI);
-	}
+	protected static (float yaw, float pitch) Facing(string name) { return Game.Facing(Find(name).transform); }
 }

@@ -84,13 +84,7 @@ namespace UnityEngine
 					routines.Remove(running);
 			}
 
-			List<Collider> colliders = new List<Collider>();
-			foreach(GameObject gameObject in objects)
-			{
-				Collider collider = gameObject.GetComponent<Collider>();
-				if(collider && gameObject.activeInHierarchy)
-					colliders.Add(collider);
-			}
+			List<Collider> colliders = ActiveColliders();
 			for(int i = 0; i < colliders.Count; i++)
 			{
 				for(int j = i + 1; j < colliders.Count; j++)
@@ -152,6 +146,21 @@ namespace UnityEngine
 				for(int i = 0; i < gameObject.transform.childCount; i++)
 					Remove(gameObject.transform.GetChild(i).gameObject);
 			}
+		}
+
+		/// <summary>
+		/// The colliders of active objects, for triggers and casts.
+		/// </summary>
+		internal static List<Collider> ActiveColliders()
+		{
+			List<Collider> colliders = new List<Collider>();
+			foreach(GameObject gameObject in objects)
+			{
+				Collider collider = gameObject.GetComponent<Collider>();
+				if(collider && gameObject.activeInHierarchy)
+					colliders.Add(collider);
+			}
+			return colliders;
 		}
 
 		internal static bool Advance(Routine running)

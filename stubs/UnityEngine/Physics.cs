@@ -45,10 +45,9 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit();
 			float nearest = maxDistance;
-			foreach(GameObject gameObject in Engine.objects)
+			foreach(Collider collider in Engine.ActiveColliders())
 			{
-				Collider collider = gameObject.GetComponent<Collider>();
-				if(!collider || !gameObject.activeInHierarchy || (layerMask & (1 << gameObject.layer)) == 0)
+				if((layerMask & (1 << collider.gameObject.layer)) == 0)
 					continue;
 				Vector3 toCentre = collider.transform.position - origin;
 				float along = Vector3.Dot(toCentre, direction.normalized);
