@@ -205,7 +205,7 @@ public static class Scenes
 		enemy.AddComponent<Animation>();
 		enemy.AddComponent<NavMeshAgent>();
 		enemy.AddComponent<hoMove>();
-		enemy.AddComponent<NPCDamage>();
+		enemy.AddComponent<NPCDamage>().removeBody = true;
 		NavMeshTarget ai = enemy.AddComponent<NavMeshTarget>();
 		ai.player = player;
 		ai.playerLookAtPosition = player;

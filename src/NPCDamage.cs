@@ -43,7 +43,7 @@ public class NPCDamage : MonoBehaviour
 
 	IEnumerator RemoveDeadBody()
 	{
-		yield return new WaitForSeconds(3);
+		yield return new WaitForSeconds(bodyStayTime);
 		Destroy(gameObject);
 	}
 	// This function receives calls on NPC getting hurt
@@ -101,11 +101,13 @@ public class NPCDamage : MonoBehaviour
 
 		GetComponent<NavMeshTarget>().enabled = false;
 		GetComponent<hoMove>().Stop();
+		GetComponent<NavMeshAgent>().Stop();
 
 			GetComponent<Animation>().Play("Death");
 			isDead = true;
-			// The whole object is destroyed three seconds after the death animation starts.
-			StartCoroutine(RemoveDeadBody());
+			// With removeBody set, the whole object is destroyed bodyStayTime seconds after the death animation starts.
+			if(removeBody)
+				StartCoroutine(RemoveDeadBody());
 	}	
 
 	/// <summary>

@@ -79,9 +79,9 @@ public class SceneInputManager : MonoBehaviour
 			}
 		}
 
-		else
+		else if(Constants.currentLevel == Constants.HighestLevelTobeUnlocked)
 		{
-			// Reached once all ten levels are unlocked.
+			// Reached when level ten is completed.
 			Constants.AlllevelsCompleted = true;
 		}
 	}

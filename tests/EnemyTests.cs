@@ -92,7 +92,7 @@ public class EnemyTests : Play
 		Do("shoot Enemy1 100", "wait 1");
 		Assert.Equal(1, Constants.killsInLevl);
 		Assert.InRange(At("Enemy1").z, fell + 5, fell + 15);
-		Do("wait 2");
+		Do("wait 14.1");
 		Assert.Null(Find("Enemy1"));
 	}
 
