@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.EventSystems;
 
 public class SmoothRotationScript : MonoBehaviour 
 {
@@ -69,7 +68,6 @@ public class SmoothRotationScript : MonoBehaviour
 			// Touches are ignored while paused or after the level ends.
 			if(Constants.Paused == false && Constants.GameOver == false)
 			{
-				EventSystem eventSystem = EventSystem.current;
 		        for (int i = 0; i < Input.touchCount; i++) 
 				{
 					Touch touch = Input.GetTouch(i);

@@ -19,11 +19,3 @@ namespace UnityEngine.UI
 		public float value;
 	}
 }
-
-namespace UnityEngine.EventSystems
-{
-	public class EventSystem : Behaviour
-	{
-		public static EventSystem current;
-	}
-}
