@@ -67,8 +67,7 @@ public class MainMenuScript : MonoBehaviour
 		// prompt enabled.
 		if(PlayerPrefs.HasKey("RatedUs"))
 		{
-			int i = PlayerPrefs.GetInt("RatedUs");
-			if(i == 1)
+			if(PlayerPrefs.GetInt("RatedUs") == 1)
 				Constants.ratedUS = true;
 			else
 				Constants.ratedUS = false;

@@ -17,7 +17,7 @@ public class VehicleMovementScript : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter(Collider other)
 	{
-		Debug.Log(other.gameObject.tag.ToString());
+		Debug.Log(other.gameObject.tag);
 		if(other.gameObject.tag == "NPCTarget")
 		{
 			Debug.Log("Trigger Enter for NPC Target");
