@@ -92,7 +92,9 @@ public class EnemyTests : Play
 		Do("shoot Enemy1 100", "wait 1");
 		Assert.Equal(1, Constants.killsInLevl);
 		Assert.InRange(At("Enemy1").z, fell + 5, fell + 15);
-		Do("wait 14.1");
+		Do("wait 13");
+		Assert.NotNull(Find("Enemy1"));
+		Do("wait 1.1");
 		Assert.Null(Find("Enemy1"));
 	}
 
